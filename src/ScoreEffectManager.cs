@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class ScoreEffectManager : MonoBehaviour 
+{
+	[SerializeField]
+	private Transform target;
+	[SerializeField]
+	private float speed;
+
+	private TextMesh textMesh;
+	private float a;
+	// Use this for initialization
+	private void Start () 
+	{
+		textMesh=GetComponent<TextMesh>();
+		a=textMesh.color.a;
+		target=GameObject.FindWithTag("Player").transform;
+	}
+	 
+	// Update is called once per frame
+	private void Update () 
+	{
+		transform.position=new Vector3(transform.position.x,transform.position.y+speed,transform.position.z);
+		a-=0.01f;
+		textMesh.color=new Color(textMesh.color.r,textMesh.color.g,textMesh.color.b,a);
+		if(target)
+		{
+			transform.LookAt(target);
+			transform.localEulerAngles=new Vector3(0,transform.localEulerAngles.y,0);
+		}
+		if(a<=0)
+		{
+			Destroy(gameObject);
+		}
+	}
+}
