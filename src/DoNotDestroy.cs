@@ -27,10 +27,12 @@ public class DoNotDestroy : MonoBehaviour
 
     public void ShowFacebookUI ()
     {
+        facebookUI.SetActive(true);
     }
 
     public void HideFacebookUI ()
     {
+        facebookUI.SetActive(false);
     }
 
 }

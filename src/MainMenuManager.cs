@@ -40,6 +40,7 @@ public class MainMenuManager : MonoBehaviour {
 	}
 
 	public void GooglePlayButtonClicked(){
+		GooglePlayServicesManager.instance.Signin();
 	}
 
 	public void LeaderboardButtonClicked(){
