@@ -16,7 +16,7 @@ public class GamePlayeUpgradesManager : MonoBehaviour
         {
             case "Top Gun":
      
-            case "Gun Gantlent":
+            case "Gun Gantlet":
      
             case "Hostage":
      
@@ -26,6 +26,7 @@ public class GamePlayeUpgradesManager : MonoBehaviour
  
             case "Desert Street Shoot":
                 fPSPlayer = GameObject.FindGameObjectWithTag("Player").GetComponent<FPSPlayer>();
+                AssineMyValues();
                 break;
         }
 

@@ -227,7 +227,7 @@ public class ShopManager : MonoBehaviour {
 
 	public void UpdateMyCoins()
 	{
-
+		totalCoinsLable.text = PlayerPrefs.GetInt("Coins").ToString();
 	}
 
 	void PrepeareMyValues()
@@ -275,7 +275,7 @@ public class ShopManager : MonoBehaviour {
 		}
 	}
 
-	void CheckHideUpgradeButtonForTopGunAndGunGantlet()
+	void CheckHideUpgradeButtonForDesertStreet()
 	{
 		switch(index)
 		{
@@ -296,7 +296,7 @@ public class ShopManager : MonoBehaviour {
 		}
 	}
 
-	void CheckHideUpgradeButtonForDesertStreet()
+	void CheckHideUpgradeButtonForTopGunAndGunGantlet()
 	{
 		switch(index)
 		{
