@@ -33,6 +33,7 @@ public class PlayoffsMenuManager : MonoBehaviour
 			coinsBox.SetActive(true);
 		}
 		UpdateMyCoins();
+		PrepareMenu();
 		IniztilizeTopGun();
 	}
 	private void StartTopGun()
@@ -274,6 +275,6 @@ public class PlayoffsMenuManager : MonoBehaviour
 	}
 	public void UpdateMyCoins()
 	{
-
+		coinsLable.text = PlayerPrefs.GetInt("Coins").ToString();
 	}
 }

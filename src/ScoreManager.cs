@@ -193,6 +193,11 @@ public class ScoreManager : MonoBehaviour
 			Application.LoadLevel("Score System");
 		}
 	}
+	void ShowThirdSoldier()
+	{
+		HideNeededObj();
+		thirdSoldier.SetActive(true);
+	}
 	private void HideNeededObj()
 	{
 		for(int i=0;i<neededObj.Length;i++)

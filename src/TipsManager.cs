@@ -40,6 +40,8 @@ public class TipsManager : MonoBehaviour {
 	#region Tasks
 	public void ShowTip(int index)
 	{
+		tips [index].transform.parent.gameObject.SetActive (true);
+		tips [index].SetActive (true);
 	}
 	#endregion
 
