@@ -259,7 +259,6 @@ public class EndLevelScoreManager : MonoBehaviour
 				tt=0;
 				expText.text="0"+expEarned.ToString();
 				animationType=6;
-				Invoke("ShowLevelUpUI",1f);
 			}
 			break;
 
