@@ -126,6 +126,7 @@ public class ShopManager : MonoBehaviour {
 		items[index].SetActive(true);
 
 		itemPriceLable.text = itemPrices[index].ToString();
+		weabonNameLable.text = weabonName[index];
 
 		ChecktoHideUpgradeButton();
 	}
