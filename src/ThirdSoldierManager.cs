@@ -27,6 +27,7 @@ public class ThirdSoldierManager : MonoBehaviour {
 	#region Flow Methods
 	void Awake(){
 		instance = this;
+		animator = GetComponent<Animator> ();
 	}
 
 	// Use this for initialization

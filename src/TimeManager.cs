@@ -32,9 +32,9 @@ public class TimeManager : MonoBehaviour {
 			return;
 		}
 		// Elapsed text is 16 characters once the fraction is nonzero, e.g. "00:01:23.4567890".
-		// Remove(10,5) gives "00:01:23.40", and Remove(0,3) gives "01:23.40". Hours are dropped.
+		// Remove(11,5) gives "00:01:23.45", and Remove(0,3) gives "01:23.45". Hours are dropped.
 		if (timer.Elapsed.ToString().Length >= 16) {
-			timerLable.text = timer.Elapsed.ToString ().Remove (10, 5);
+			timerLable.text = timer.Elapsed.ToString ().Remove (11, 5);
 			timerLable.text = timerLable.text.Remove (0, 3);
 		
 		}
@@ -48,7 +48,7 @@ public class TimeManager : MonoBehaviour {
 		endLevelTimeSnds = timer.Elapsed.Seconds;
 		endLevelTimeMin = timer.Elapsed.Minutes;
 		if (timer.Elapsed.ToString ().Length >= 16) {
-			endLevelTimeString = timer.Elapsed.ToString ().Remove (10, 5);
+			endLevelTimeString = timer.Elapsed.ToString ().Remove (11, 5);
 		
 		}
 	}
