@@ -696,11 +696,12 @@ namespace UnityEngine
 
     public static class Resources
     {
-        /// <summary>The prefab art is not here: a blank placeholder named after the path.</summary>
+        /// <summary>The prefab art is not here: a blank placeholder named after the path, an asset out of
+        /// the scene and active as a prefab is, so its instances are active.</summary>
         public static Object Load(string path, Type systemTypeInstance)
         {
             var placeholder = new GameObject(path);
-            placeholder.SetActive(false);
+            Engine.objects.Remove(placeholder);
             return placeholder;
         }
     }
