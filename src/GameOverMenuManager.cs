@@ -41,7 +41,7 @@ public class GameOverMenuManager : MonoBehaviour
             completeFlag.sprite = flags[Gen.Country].sprite;
         }
         timerLable.text = Gen.winnerStopWatch.Elapsed.ToString();
-        timerLable.text = timerLable.text.Remove(10, 5);
+        timerLable.text = timerLable.text.Remove(11, 5);
         timerLable.text = timerLable.text.Remove(0, 3);
         
         if (Gen.shootedTargets == 17)

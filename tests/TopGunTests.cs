@@ -235,7 +235,7 @@ public class TopGunTests : EngineTest
     public void GameOverShowsFlagsTimeTargetsAndCoins(int shot, string shown)
     {
         Gen.Country = 2; Gen.enemy = 4; Gen.playerWinner = false; Gen.shootedTargets = shot; Gen.enemyShootedTargets = 5;
-        Gen.winnerStopWatch = Stopwatch.StartNew(); Gen.winnerStopWatch.Stop();
+        Gen.winnerStopWatch = new Stopwatch(); Set(Gen.winnerStopWatch, "_elapsed", (long)(125.255 * Stopwatch.Frequency));
         PlayerPrefs.SetInt("Coins", 30);
         Text X() => Obj("t").AddComponent<Text>();
         Image I() => Obj("i").AddComponent<Image>();
@@ -246,7 +246,7 @@ public class TopGunTests : EngineTest
         Engine.Step();
         Assert.Same(f[2].sprite, go.completeFlag.sprite);
         Assert.Same(f[4].sprite, go.incompleteFlag.sprite);
-        Assert.Matches(@"^00:00\.\d\d$", go.timerLable.text);
+        Assert.Equal("02:05.25", go.timerLable.text);
         Assert.Equal((shown, "5", "30"), (go.incomleteTargetShoot.text, go.completeTargetShoot.text, go.coinsLable.text));
         go.NextButtonClicked();
         Engine.Step();
