@@ -187,7 +187,7 @@ namespace UnityEngine
             foreach (var g in objects.ToArray()) Mark(g);
             objects.Clear(); destroys.Clear(); invokes.Clear(); coroutines.Clear();
             scenes.Clear(); levels.Clear(); levelToLoad = null; fixedTime = 0;
-            Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1; Time.frameCount = 0;
+            Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1;
             Application.loadedLevelName = ""; Application.loadedLevel = 0;
             PlayerPrefs.DeleteAll(); Input.Clear(); Input.mousePosition = Vector3.zero;
             Social.Reset(); Random.InitState(Environment.TickCount);
@@ -208,7 +208,6 @@ namespace UnityEngine
         {
             Time.deltaTime = frameTime * Time.timeScale;
             Time.time += Time.deltaTime;
-            Time.frameCount++;
             foreach (var b in Running()) if (!b.started) { b.started = true; Call(b, "Start", null); }
             for (fixedTime += Time.deltaTime; fixedTime >= Time.fixedDeltaTime; fixedTime -= Time.fixedDeltaTime)
                 foreach (var b in Running()) Call(b, "FixedUpdate", null);
@@ -371,7 +370,7 @@ namespace UnityEngine
         }
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
         Transform parentTransform;
@@ -391,11 +390,8 @@ namespace UnityEngine
             if (was != gameObject.activeInHierarchy) Engine.Activate(gameObject, !was);
         }
         public Transform root => parent == null ? this : parent.root;
-        public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public Transform FindChild(string name) => children.FirstOrDefault(c => c.name == name);
-        public Transform Find(string name) => FindChild(name);
-        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
         internal new T[] GetComponentsInChildren<T>(bool includeInactive)
         {
@@ -420,9 +416,7 @@ namespace UnityEngine
         }
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
-        public Vector3 forward => rotation * Vector3.forward;
         public Vector3 up => rotation * Vector3.up;
-        public Vector3 right => rotation * Vector3.right;
 
         public Vector3 TransformPoint(Vector3 p)
         {
@@ -444,14 +438,12 @@ namespace UnityEngine
         {
             if (target != position) rotation = Quaternion.LookRotation(target - position, Vector3.up);
         }
-        public void Translate(Vector3 translation) => position += rotation * translation;
     }
 
     public struct Vector3
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public Vector3(float x, float y) : this(x, y, 0) { }
         public static Vector3 zero => new Vector3(0, 0, 0);
         public static Vector3 one => new Vector3(1, 1, 1);
         public static Vector3 up => new Vector3(0, 1, 0);
@@ -483,8 +475,6 @@ namespace UnityEngine
             float m = d.magnitude;
             return m <= maxDistanceDelta || m == 0 ? target : current + d / m * maxDistanceDelta;
         }
-        public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-        public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
     }
 
     public struct Vector2
@@ -497,8 +487,6 @@ namespace UnityEngine
             float m = magnitude;
             if (m > 1e-5f) { x /= m; y /= m; } else { x = 0; y = 0; }
         }
-        public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
-        public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
         public override string ToString() => $"({x:F1}, {y:F1})";
     }
 
@@ -628,7 +616,6 @@ namespace UnityEngine
         public static float time { get; internal set; }
         public static float deltaTime { get; internal set; }
         public static float fixedDeltaTime = 0.02f;
-        public static int frameCount { get; internal set; }
         public static float timeScale = 1;
     }
 
@@ -752,7 +739,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public bool mute, loop;
+        public bool mute;
         public float time, volume = 1, minDistance = 1, maxDistance = 500;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; Debug.Log("Playing " + clip?.name + " on " + name); }
@@ -770,14 +757,10 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public bool isKinematic;
         public void AddForce(Vector3 force) => velocity += force;
     }
 
-    public class Collider : Behaviour
-    {
-        public bool isTrigger;
-    }
+    public class Collider : Behaviour { }
     public class BoxCollider : Collider { }
     public class SphereCollider : Collider { }
 

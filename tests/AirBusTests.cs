@@ -34,7 +34,7 @@ public class AirBusTests : EngineTest
             Assert.False(st[i]);
             if (i == 3)
             {
-                Assert.True(!ta.updateRotation && th.transform.forward.x > 0.99f);
+                Assert.True(!ta.updateRotation && (th.transform.rotation * Vector3.forward).x > 0.99f);
                 ab.targetsDown = true;
                 Engine.Step(); Assert.True(ta.updateRotation && ta.speed == 2);
             }

@@ -12,8 +12,8 @@ public class DesertStreetTests : EngineTest
     static void T(GameObject g, string n) => g.SendMessage("OnTriggerEnter", Obj(n).AddComponent<BoxCollider>());
     static void Swipe(float y0, float y1)
     {
-        Input.PressMouse(0, new Vector3(640, y0)); Engine.Step();
-        Input.ReleaseMouse(0, new Vector3(640, y1)); Engine.Step();
+        Input.PressMouse(0, new Vector3(640, y0, 0)); Engine.Step();
+        Input.ReleaseMouse(0, new Vector3(640, y1, 0)); Engine.Step();
     }
 
     void Intro()

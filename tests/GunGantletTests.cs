@@ -11,8 +11,8 @@ public class GunGantletTests : EngineTest
     static Collider C(string n) => Obj(n).AddComponent<BoxCollider>();
     static void Swipe(float x0, float x1)
     {
-        Input.PressMouse(0, new Vector3(x0, 360)); Engine.Step();
-        Input.ReleaseMouse(0, new Vector3(x1, 360)); Engine.Step();
+        Input.PressMouse(0, new Vector3(x0, 360, 0)); Engine.Step();
+        Input.ReleaseMouse(0, new Vector3(x1, 360, 0)); Engine.Step();
     }
 
     void Level()
