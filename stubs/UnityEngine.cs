@@ -171,7 +171,7 @@ namespace UnityEngine
         public static void Scene(string name, Action build)
         {
             scenes[name] = build;
-            if (!levels.Contains(name)) levels.Add(name);
+            LevelIndex(name);
         }
 
         internal static int LevelIndex(string name)
@@ -230,7 +230,7 @@ namespace UnityEngine
             Input.Clear();
         }
 
-        static Behaviour[] Running() => objects.Where(g => !g.destroyed && g.activeInHierarchy)
+        static Behaviour[] Running() => Live()
             .SelectMany(g => g.components.OfType<Behaviour>()).Where(b => b.awoken && b.enabled && !b.destroyed).ToArray();
 
         static void Load()
@@ -276,7 +276,6 @@ namespace UnityEngine
                     if (on) Wake(b);
                     else if (b.enabled) Call(b, "OnDisable", null);
                 }
-            if (on) coroutines.RemoveAll(c => c.owner.gameObject == go && !go.activeInHierarchy);
             foreach (var child in go.transform.children.ToArray())
                 if (child.gameObject.activeSelf) Activate(child.gameObject, on);
             if (!on) coroutines.RemoveAll(c => !c.owner.gameObject.activeInHierarchy);
