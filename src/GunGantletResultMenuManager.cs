@@ -58,6 +58,18 @@ public class GunGantletResultMenuManager : MonoBehaviour
                 Application.LoadLevel("Desert Street Shoot");
                 break;
 
+            case 4:
+                Application.LoadLevel("AirBus");
+                break;
+
+            case 5:
+                Application.LoadLevel("Hostage");
+                break;
+
+            case 6:
+                Application.LoadLevel("IronMan");
+                break;
+
         }
     }
 

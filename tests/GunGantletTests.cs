@@ -110,7 +110,9 @@ public class GunGantletTests : EngineTest
     [Theory]
     [InlineData(2, "Gun Gantlet")]
     [InlineData(3, "Desert Street Shoot")]
-    [InlineData(4, "")]
+    [InlineData(4, "AirBus")]
+    [InlineData(5, "Hostage")]
+    [InlineData(6, "IronMan")]
     public void RetryReloadsTheLevel(int n, string l)
     {
         Gen.levelNumer = n;
