@@ -44,7 +44,10 @@ public class PauseMenuManager : MonoBehaviour {
 	IEnumerator XButtonClickedC (){
 		yield return new WaitForSeconds(0.5f) ;
 		Time.timeScale = 1 ;
-		TimeManager.instance.StartTimer();
+		if (Gen.levelNumer == 5)
+			TimeManager.instance.StartHostageTimer();
+		else
+			TimeManager.instance.StartTimer();
 		pauseMenu.SetActive(false);
 		moveJoystickObj.SetActive(true);
 	}

@@ -34,6 +34,10 @@ public class PauseTests : EngineTest
         Assert.True(mn.activeSelf);
         Engine.Run(0.2f);
         Assert.True(Time.timeScale == 1 && tm.timer.IsRunning && !mn.activeSelf && j.activeSelf);
+        Gen.levelNumer = 5;
+        pm.PauseButtonClicked(); pm.XButtonClicked();
+        Engine.Run(0.6f);
+        Assert.True(tm.timer.IsRunning);
         r.SendMessage("Reload");
         Engine.Step(4);
         Assert.True(wb.bulletsLeft == 3 && wb.ammo == 3);
