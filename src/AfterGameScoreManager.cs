@@ -114,7 +114,7 @@ public class AfterGameScoreManager : MonoBehaviour
 			}
 			
 		}
-		if(Gen.levelNumer==4)
+		else
 		{
 			lowRank=false;
 			nextButtonDimLayer.SetActive(true);

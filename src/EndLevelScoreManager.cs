@@ -390,7 +390,7 @@ public class EndLevelScoreManager : MonoBehaviour
 	{
 		int tScor=0;
 
-		if(TimeManager.instance.endLevelTime >= 60 && TimeManager.instance.endLevelTime <= 90)
+		if(TimeManager.instance.endLevelTime >= 0 && TimeManager.instance.endLevelTime <= 90)
 		{
 			tScor=100;
 			coinsEarned=100;

@@ -37,10 +37,10 @@ public class GameOverMenuManager : MonoBehaviour
         }
         else
         {
-            incompleteFlag.sprite = flags[Gen.enemy].sprite;
-            completeFlag.sprite = flags[Gen.Country].sprite;
+            incompleteFlag.sprite = flags[Gen.Country].sprite;
+            completeFlag.sprite = flags[Gen.enemy].sprite;
         }
-        timerLable.text = Gen.winnerStopWatch.Elapsed.ToString();
+        timerLable.text = Gen.winnerStopWatch.Elapsed.ToString(@"hh\:mm\:ss\.fffffff");
         timerLable.text = timerLable.text.Remove(11, 5);
         timerLable.text = timerLable.text.Remove(0, 3);
         

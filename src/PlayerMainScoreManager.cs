@@ -105,7 +105,7 @@ public class PlayerMainScoreManager : MonoBehaviour
 		switch(Gen.levelNumer)
 		{
 		case 1:
-		if(TimeManager.instance.endLevelTime >= 120 && TimeManager.instance.endLevelTime <= 150)
+		if(TimeManager.instance.endLevelTime >= 0 && TimeManager.instance.endLevelTime <= 150)
 			tScor=100;
 
 		else if(TimeManager.instance.endLevelTime >150 && TimeManager.instance.endLevelTime <= 160)
@@ -119,7 +119,7 @@ public class PlayerMainScoreManager : MonoBehaviour
 			break;
 		
 		case 2:
-			if(TimeManager.instance.endLevelTime >= 120 && TimeManager.instance.endLevelTime <= 150)
+			if(TimeManager.instance.endLevelTime >= 0 && TimeManager.instance.endLevelTime <= 150)
 				tScor=100;
 			
 			else if(TimeManager.instance.endLevelTime >150 && TimeManager.instance.endLevelTime <= 160)
@@ -133,7 +133,7 @@ public class PlayerMainScoreManager : MonoBehaviour
 			break;
 			
 		case 3:
-			if(TimeManager.instance.endLevelTime >= 120 && TimeManager.instance.endLevelTime <= 150)
+			if(TimeManager.instance.endLevelTime >= 0 && TimeManager.instance.endLevelTime <= 150)
 				tScor=100;
 			
 			else if(TimeManager.instance.endLevelTime >150 && TimeManager.instance.endLevelTime <= 160)
@@ -147,7 +147,7 @@ public class PlayerMainScoreManager : MonoBehaviour
 			break;
 			
 		case 4:
-			if(TimeManager.instance.endLevelTime >= 120 && TimeManager.instance.endLevelTime <= 150)
+			if(TimeManager.instance.endLevelTime >= 0 && TimeManager.instance.endLevelTime <= 150)
 				tScor=100;
 			
 			else if(TimeManager.instance.endLevelTime >150 && TimeManager.instance.endLevelTime <= 160)
@@ -161,7 +161,7 @@ public class PlayerMainScoreManager : MonoBehaviour
 			break;
 			
 		case 5:
-			if(TimeManager.instance.endLevelTime >= 120 && TimeManager.instance.endLevelTime <= 150)
+			if(TimeManager.instance.endLevelTime >= 0 && TimeManager.instance.endLevelTime <= 150)
 				tScor=100;
 			
 			else if(TimeManager.instance.endLevelTime >150 && TimeManager.instance.endLevelTime <= 160)
@@ -175,7 +175,7 @@ public class PlayerMainScoreManager : MonoBehaviour
 			break;
 			
 		case 6:
-			if(TimeManager.instance.endLevelTime >= 120 && TimeManager.instance.endLevelTime <= 150)
+			if(TimeManager.instance.endLevelTime >= 0 && TimeManager.instance.endLevelTime <= 150)
 				tScor=100;
 			
 			else if(TimeManager.instance.endLevelTime >150 && TimeManager.instance.endLevelTime <= 160)

@@ -38,6 +38,8 @@ public class PlayoffsMenuManager : MonoBehaviour
 	}
 	private void StartTopGun()
 	{
+		if(Gen.gameOver||Gen.PlayOffsOpenCounter>=3)
+			return;
 		Application.LoadLevel("Top Gun");
 	}
 	private void Update () 
@@ -88,6 +90,7 @@ public class PlayoffsMenuManager : MonoBehaviour
 				Gen.enemy=2;
 				break;
 			}		
+			enemyFlag.mainTexture=enemyFlagsTextures[Gen.enemy-1];
 			return;
 		}
 		switch(Gen.Country)

@@ -58,6 +58,7 @@ public class PostionTweenManager : MonoBehaviour
 					switch(direction)
 					{
 					case Direction.UP : 
+					case Direction.Right :
 						transform.position=Vector3.MoveTowards(pos,target,speed);
 						break;
 					}

@@ -54,6 +54,7 @@ public class ScoreManager : MonoBehaviour
 		}
 		else if(Gen.levelNumer==5 && hostageTargetsCounter==0)
 		{
+			hostageTargetsCounter--;
 			Invoke("ShowThirdSoldier",1.0f);
 		}
 		if(Gen.levelNumer==6 && ironmanTargetsCounter==1)
@@ -146,6 +147,7 @@ public class ScoreManager : MonoBehaviour
 		}
 		if(Gen.levelNumer==1 && shootGunCounter<2)
 		{
+			Gen.success=false;
 			EndTheGame();
 			return;
 		}

@@ -220,8 +220,8 @@ public class TargetManager : MonoBehaviour
 		}else
 		{
 			Gen.playerWinner = false;
-			Gen.shootedTargets = 17;
-			Gen.enemyShootedTargets = ScoreManager.instnce.playerScore;
+			Gen.shootedTargets = ScoreManager.instnce.playerScore;
+			Gen.enemyShootedTargets = 17;
 			Gen.gameOver = true;
 			Gen.winnerStopWatch = TimeManager.instance.timer;
 			Application.LoadLevel("Game Over");

@@ -66,7 +66,7 @@ public class HostageTests : LevelTest
         Assert.True(PlayerPrefs.GetInt("Hostage") == 1 && s.activeSelf && !c.activeSelf);
         sm.hostageTargetsCounter = left;
         Engine.Run(1.2f);
-        Assert.Equal(third ? 0 : 10, sm.hostageTargetsCounter);
+        Assert.Equal(third ? -1 : 10, sm.hostageTargetsCounter);
         Assert.True(w.activeSelf != third && d.activeSelf == third && g.activeSelf != third);
     }
 }

@@ -140,6 +140,7 @@ public class ScoreSystemTests : EngineTest
     }
 
     [Theory]
+    [InlineData(2, 119, "100", "06")]
     [InlineData(2, 120, "100", "06")]
     [InlineData(2, 150, "100", "06")]
     [InlineData(2, 151, "70", "06")]
@@ -161,6 +162,7 @@ public class ScoreSystemTests : EngineTest
     }
 
     [Theory]
+    [InlineData(0, 59, "0100", "080")]
     [InlineData(0, 60, "0100", "080")]
     [InlineData(0, 90, "0100", "080")]
     [InlineData(0, 91, "070", "060")]

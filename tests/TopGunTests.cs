@@ -51,6 +51,8 @@ public class TopGunTests : EngineTest
         var sm = Add<ScoreManager>(s); Add<TimeManager>(s); s.SetActive(true);
         var pm = Playoffs();
         sm.playerScore = 9;
+        Engine.Run(15.1f);
+        Assert.Equal(level == "Top Gun" ? level : "", Application.loadedLevelName);
         pm.NextButtonClicked();
         Engine.Step();
         Assert.Equal(level, Application.loadedLevelName);
@@ -151,7 +153,7 @@ public class TopGunTests : EngineTest
         Engine.Run(3.1f);
         Assert.Equal("Game Over", Application.loadedLevelName);
         Assert.True(Gen.gameOver && !Gen.playerWinner);
-        Assert.Equal((17, 7), (Gen.shootedTargets, Gen.enemyShootedTargets));
+        Assert.Equal((7, 17), (Gen.shootedTargets, Gen.enemyShootedTargets));
     }
 
     SoldierController so;
@@ -244,8 +246,8 @@ public class TopGunTests : EngineTest
             ("completeTargetShoot", X()), ("incomleteTargetShoot", X()), ("coinsLable", X()));
         s.SetActive(true);
         Engine.Step();
-        Assert.Same(f[2].sprite, go.completeFlag.sprite);
-        Assert.Same(f[4].sprite, go.incompleteFlag.sprite);
+        Assert.Same(f[4].sprite, go.completeFlag.sprite);
+        Assert.Same(f[2].sprite, go.incompleteFlag.sprite);
         Assert.Equal("02:05.25", go.timerLable.text);
         Assert.Equal((shown, "5", "30"), (go.incomleteTargetShoot.text, go.completeTargetShoot.text, go.coinsLable.text));
         go.NextButtonClicked();
