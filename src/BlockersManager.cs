@@ -38,9 +38,11 @@ public class BlockersManager : MonoBehaviour {
             SwingBlock();
         }
 
-        if (Input.GetKeyDown(KeyCode.Space))
+        if (Input.GetKeyDown(KeyCode.Space) && !spaceBar)
         {
             spaceBar = true;
+            from_ = playerCamera.position;
+            to_ = from_ + Vector3.up;
         }
 
         if (spaceBar)
@@ -89,12 +91,12 @@ public class BlockersManager : MonoBehaviour {
             actionTimer += 0.1f;
             if (actionTimer < 1f)
             {
-                playerCamera.position = Vector3.Lerp(playerCamera.position, Vector3.up, actionTimer);
+                playerCamera.position = Vector3.Lerp(playerCamera.position, to_, actionTimer);
             }
 
             if (actionTimer >= 1f)
             {
-                playerCamera.position = Vector3.Lerp(playerCamera.position, Vector3.zero, actionTimer - 1f);
+                playerCamera.position = Vector3.Lerp(playerCamera.position, from_, actionTimer - 1f);
             }
 
             if(actionTimer >= 2f)

@@ -36,9 +36,11 @@ public class PickUpsManager : MonoBehaviour {
 		t += 0.01f;
 		transform.rotation = Quaternion.EulerAngles(new Vector3(0,t,0));
 		if (showAmmo){
-			if (pickUpType == PickUpType.Ammo) {
-				gameObject.SetActive(true) ;
-			}			
+			foreach (PickUpsManager pickUp in Resources.FindObjectsOfTypeAll<PickUpsManager>()) {
+				if (pickUp.pickUpType == PickUpType.Ammo) {
+					pickUp.gameObject.SetActive(true) ;
+				}
+			}
 		}
 	}
 	void OnTriggerEnter (Collider other){

@@ -54,6 +54,8 @@ public class SwipeDetector : MonoBehaviour
 
 			if( swipeXLength >= screenW/4 || swipeYLength >= screenH/4)
 				isSwipeLong = true;
+			else
+				isSwipeLong = false;
 			
 			currentSwipe = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
 			currentSwipe.Normalize();
@@ -117,6 +119,7 @@ public class SwipeDetector : MonoBehaviour
 					DesertStreetShootIntroPlayerManager.instance.navMeshAgent.speed = 0.5f;
 				}
 				Debug.Log("down swipe");
+				trigger_6 = false;
 			}
 			
 			//swipe left

@@ -250,7 +250,7 @@ public class TargetManager : MonoBehaviour
 	{
 			if(lastTarget)
 			{
-				PlayerPrefs.SetInt ("TutorialEnd", 0);
+				PlayerPrefs.SetInt ("TutorialEnd", 1);
 				TutorialManager.instance.tutorialEnd = true;
 
 				if(addExpOnce_EndTut)

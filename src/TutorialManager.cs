@@ -31,15 +31,12 @@ public class TutorialManager : MonoBehaviour
 
     private void Awake()
     {
-        PlayerPrefs.SetInt("tutorialEnd",0);
-
-
         if(!PlayerPrefs.HasKey("TutorialEnd"))
         {
             PlayerPrefs.SetInt("TutorialEnd",0);
         }
 
-        if (PlayerPrefs.GetInt("tutorialEnd") == 1)
+        if (PlayerPrefs.GetInt("TutorialEnd") == 1)
         {
             skipButton.SetActive(true);
             tutorialEnd = true;

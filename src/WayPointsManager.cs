@@ -30,7 +30,7 @@ public class WayPointsManager : MonoBehaviour
     {
         if(index>=wayPoints.Length)
         {
-            index = wayPoints.Length - 1;
+            index = wayPoints.Length;
             
             return;
 

@@ -690,6 +690,10 @@ namespace UnityEngine
             Engine.objects.Remove(placeholder);
             return placeholder;
         }
+
+        /// <summary>The scripts of every object of the running game, inactive ones too.</summary>
+        public static T[] FindObjectsOfTypeAll<T>() where T : Object =>
+            Engine.objects.Where(g => !g.destroyed).SelectMany(g => g.components.OfType<T>()).ToArray();
     }
 
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }

@@ -21,6 +21,7 @@ public class LevelEffectsTests : EngineTest
         Add<SwipeAnimator>(L, ("sprites", sp), ("onSprite", on));
         Add<RecordUIManager>(L, ("recSign", rec));
         Add<TextMesh>(se).color = Color.white; Add<ScoreEffectManager>(se, ("speed", 0.1f));
+        var cam = O().transform; Add<BlockersManager>(L, ("playerCamera", cam));
         L.SetActive(true);
         Engine.Step();
         bg.StartAudio();
@@ -34,6 +35,11 @@ public class LevelEffectsTests : EngineTest
         Assert.True(sh.transform.localPosition == Vector3.one && !rec.activeSelf);
         Engine.Run(2);
         Assert.False(se);
+        cam.position = new Vector3(5, 2, 5);
+        Input.PressKey(KeyCode.Space); Engine.Step(4);
+        Assert.True(cam.position.y > 2.9f);
+        Engine.Step(6);
+        Assert.Equal(new Vector3(5, 2, 5), cam.position);
         Assert.Equal(2, log.ToString().Split("audio started").Length);
         Assert.DoesNotContain("Error:", log.ToString());
     }

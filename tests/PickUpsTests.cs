@@ -17,8 +17,12 @@ public class PickUpsTests : LevelTest
         Add<PickUpsManager>(wt); Add<PickUpsManager>(w2);
         am.transform.position = new Vector3(1, 2, 3);
         Add<PickUpsManager>(am, ("pickUpType", 2), ("pickupSound", new AudioClip { name = "pick" }));
+        var hidden = Obj("Am2", L); hidden.SetActive(false); Add<PickUpsManager>(hidden, ("pickUpType", 2));
         L.SetActive(true);
         Engine.Step();
+        PickUpsManager.instance.showAmmo = true;
+        Engine.Step();
+        Assert.True(hidden.activeSelf);
         f.thirstPoints = 3;
         wt.SendMessage("OnTriggerEnter", pc); am.SendMessage("OnTriggerEnter", pc);
         Assert.Equal(1, PlayerDB.instance.GetPlayerEnergy());

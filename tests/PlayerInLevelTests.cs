@@ -80,6 +80,6 @@ public class PlayerInLevelTests : LevelTest
         var wm = WayPointsManager.instance;
         for (int i = 2; i < 4; i++) { wm.ShowNextWayPoint(); Assert.Equal(i != off, a.activeSelf); }
         wm.ShowNextWayPoint();
-        Assert.True(w[2].activeSelf && 2 == (int)Get(wm, "index"));
+        Assert.True(w[2].activeSelf && 3 == (int)Get(wm, "index"));
     }
 }

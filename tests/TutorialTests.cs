@@ -66,6 +66,9 @@ public class TutorialTests : EngineTest
         Engine.Run(1);
         Assert.Equal("Main Menu", Application.loadedLevelName);
         Assert.Equal(10, PlayerPrefs.GetInt("PlayerEXP"));
+        var skip = Obj("Skip"); var again = Add<TutorialManager>(Obj("TM"), ("skipButton", skip));
+        again.gameObject.SetActive(true);
+        Assert.True(again.tutorialEnd && skip.activeSelf);
         Assert.DoesNotContain("Error:", log.ToString());
     }
 }
