@@ -61,7 +61,7 @@ public class EndLevelScoreManager : MonoBehaviour
 	[SerializeField]
 	GameObject afterGameScoreManager;
 
-	int tt;
+	int animatedValue;
 
 	// Use this for initialization
 	
@@ -172,11 +172,11 @@ public class EndLevelScoreManager : MonoBehaviour
 		switch(animationType)
 		{
 		case 1:
-			tt+=2;
-			timeText.text=tt.ToString();
-			if(tt >= TimeManager.instance.endLevelTime)
+			animatedValue+=2;
+			timeText.text=animatedValue.ToString();
+			if(animatedValue >= TimeManager.instance.endLevelTime)
 			{
-				tt=0;
+				animatedValue=0;
 				if(TimeManager.instance.endLevelTimeSnds<10)
 				{
 					timeText.text=TimeManager.instance.endLevelTimeMin.ToString()+":0"+TimeManager.instance.endLevelTimeSnds.ToString();
@@ -192,11 +192,11 @@ public class EndLevelScoreManager : MonoBehaviour
 			break;
 
 		case 2:
-			tt+=2;
-			hitText.text="0"+tt.ToString();
-			if(tt >= targetsDown)
+			animatedValue+=2;
+			hitText.text="0"+animatedValue.ToString();
+			if(animatedValue >= targetsDown)
 			{
-				tt=0;
+				animatedValue=0;
 				animationType=3;
 				hitText.text="0"+targetsDown.ToString();
 			}
@@ -210,11 +210,11 @@ public class EndLevelScoreManager : MonoBehaviour
 			}
 			else
 			{
-			tt+=2;
-			missedText.text="0"+tt.ToString();
-			if(tt >= targetsMessed)
+			animatedValue+=2;
+			missedText.text="0"+animatedValue.ToString();
+			if(animatedValue >= targetsMessed)
 			{
-				tt=0;
+				animatedValue=0;
 				animationType=4;
 				missedText.text="0"+targetsMessed.ToString();
 			}
@@ -222,11 +222,11 @@ public class EndLevelScoreManager : MonoBehaviour
 			break;
 
 		case 4:
-			tt+=2;
-			scoreText.text="0"+tt.ToString();
-			if(tt >= score)
+			animatedValue+=2;
+			scoreText.text="0"+animatedValue.ToString();
+			if(animatedValue >= score)
 			{
-				tt=0;
+				animatedValue=0;
 				scoreText.text="0"+score.ToString();
 				animationType=5;
 				PlayerPrefs.SetInt("TotalScore",totalScore + score);
@@ -252,22 +252,22 @@ public class EndLevelScoreManager : MonoBehaviour
 			break;
 
 		case 5:
-			tt+=2;
-			expText.text="0"+tt.ToString();
-			if(tt >= expEarned)
+			animatedValue+=2;
+			expText.text="0"+animatedValue.ToString();
+			if(animatedValue >= expEarned)
 			{
-				tt=0;
+				animatedValue=0;
 				expText.text="0"+expEarned.ToString();
 				animationType=6;
 			}
 			break;
 
 		case 6:
-			tt+=2;
-			coinsText.text="0"+tt.ToString();
-			if(tt >= coinsEarned)
+			animatedValue+=2;
+			coinsText.text="0"+animatedValue.ToString();
+			if(animatedValue >= coinsEarned)
 			{
-				tt=0;
+				animatedValue=0;
 				coinsText.text="0"+coinsEarned.ToString();
 				PlayerDB.instance.SetPlayerCoins(coinsEarned);
 				animationType=-2;
@@ -280,12 +280,12 @@ public class EndLevelScoreManager : MonoBehaviour
 
 	void ShowLevelUpUI()
 	{
-		int tRank=PlayerDB.instance.GetPlayerRank();
+		int rankBefore=PlayerDB.instance.GetPlayerRank();
 		PlayerDB.instance.AddEXPToPlayer(expEarned);
 		newRank=PlayerDB.instance.GetPlayerRank();
 		afterGameScoreManager.SetActive(true);
 
-		if(tRank!= PlayerDB.instance.GetPlayerRank() && PlayerDB.instance.GetPlayerRank()!=-1)
+		if(rankBefore!= PlayerDB.instance.GetPlayerRank() && PlayerDB.instance.GetPlayerRank()!=-1)
 		{
 			playerNewRankUI.SetActive(true);
 			scoreUI.SetActive(false);
@@ -388,36 +388,36 @@ public class EndLevelScoreManager : MonoBehaviour
 
 	int GetLevelTimeScore()
 	{
-		int tScor=0;
+		int levelTimeScore=0;
 
 		if(TimeManager.instance.endLevelTime >= 0 && TimeManager.instance.endLevelTime <= 90)
 		{
-			tScor=100;
+			levelTimeScore=100;
 			coinsEarned=100;
 		}
 
 		else if(TimeManager.instance.endLevelTime > 90 && TimeManager.instance.endLevelTime <= 120)
 		{
-			tScor=70;
+			levelTimeScore=70;
 			coinsEarned=100;
 
 		}
 
 		else if(TimeManager.instance.endLevelTime > 120 && TimeManager.instance.endLevelTime <= 150)
 		{
-			tScor=50;
+			levelTimeScore=50;
 			coinsEarned=100;
 
 		}
 
 		else if(TimeManager.instance.endLevelTime >150) 
 		{
-			tScor=20;
+			levelTimeScore=20;
 			coinsEarned=100;
 
 		}
 
-		return tScor;
+		return levelTimeScore;
 	}
 
 

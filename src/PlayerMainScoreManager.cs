@@ -3,9 +3,9 @@ using UnityEngine.UI;
 
 public class PlayerMainScoreManager : MonoBehaviour 
 {
-	int playerOneLevelTime;
+	int playerOneLevelTimeScore;
 	int playerOneLevelShootingScore;
-	int localScore;
+	int missedTargets;
 
 	public int playerOneLevelShootedTargets;
 
@@ -29,11 +29,11 @@ public class PlayerMainScoreManager : MonoBehaviour
 		instance=this;
 	}
 
-	int tScore;
+	int animatedValue;
 
 	void Start () 
 	{
-		playerOneLevelTime=0;
+		playerOneLevelTimeScore=0;
 	}
 	
 
@@ -49,8 +49,7 @@ public class PlayerMainScoreManager : MonoBehaviour
 
 	void CalculatePlayerScore()//for all level
 	{
-			int tMissed=0;
-			playerOneLevelTime=GetLevelTimeScore();
+			playerOneLevelTimeScore=GetLevelTimeScore();
 			GetLevelTargetsScroe();
 			timeText.text=TimeManager.instance.endLevelTimeString;
 			hitText.text=playerOneLevelShootedTargets.ToString();
@@ -60,28 +59,24 @@ public class PlayerMainScoreManager : MonoBehaviour
 			case 1: missedText.text="ZERO"; break;
 		
 		case 2:
-			tMissed=16-playerOneLevelShootedTargets;
-			localScore=tMissed;
+			missedTargets=16-playerOneLevelShootedTargets;
 			InvokeRepeating("AnimateText",0f,0.005f);
 			break;
 
 		case 3:
-			tMissed=100-playerOneLevelShootedTargets;
-			localScore=tMissed;
+			missedTargets=100-playerOneLevelShootedTargets;
 			InvokeRepeating("AnimateText",0f,0.005f);
 			break;
 
 		case 4: missedText.text="ZERO"; break;
 
 		case 5:
-			tMissed=20-playerOneLevelShootedTargets;
-			localScore=tMissed;
+			missedTargets=20-playerOneLevelShootedTargets;
 			InvokeRepeating("AnimateText",0f,0.005f);
 			break;
 
 		case 6:
-			tMissed=14-playerOneLevelShootedTargets;
-			localScore=tMissed;
+			missedTargets=14-playerOneLevelShootedTargets;
 			InvokeRepeating("AnimateText",0f,0.005f);
 			break;
 		}
@@ -89,113 +84,113 @@ public class PlayerMainScoreManager : MonoBehaviour
 
 	void AnimateText()
 	{
-		tScore+=2;
-		 missedText.text="0"+tScore.ToString();
-		if(tScore >=localScore)
+		animatedValue+=2;
+		 missedText.text="0"+animatedValue.ToString();
+		if(animatedValue >=missedTargets)
 		{
-			missedText.text="0"+localScore.ToString();
-			tScore=0;
+			missedText.text="0"+missedTargets.ToString();
+			animatedValue=0;
 			CancelInvoke("AnimateText");
 		}
 	}
 
 	int GetLevelTimeScore()
 	{
-		int tScor=0;
+		int levelTimeScore=0;
 		switch(Gen.levelNumer)
 		{
 		case 1:
 		if(TimeManager.instance.endLevelTime >= 0 && TimeManager.instance.endLevelTime <= 150)
-			tScor=100;
+			levelTimeScore=100;
 
 		else if(TimeManager.instance.endLevelTime >150 && TimeManager.instance.endLevelTime <= 160)
-			tScor=70;
+			levelTimeScore=70;
 
 		else if(TimeManager.instance.endLevelTime >160 && TimeManager.instance.endLevelTime <= 190)
-			tScor=50;
+			levelTimeScore=50;
 
 		else if(TimeManager.instance.endLevelTime >190) 
-			tScor=20;
+			levelTimeScore=20;
 			break;
 		
 		case 2:
 			if(TimeManager.instance.endLevelTime >= 0 && TimeManager.instance.endLevelTime <= 150)
-				tScor=100;
+				levelTimeScore=100;
 			
 			else if(TimeManager.instance.endLevelTime >150 && TimeManager.instance.endLevelTime <= 160)
-				tScor=70;
+				levelTimeScore=70;
 			
 			else if(TimeManager.instance.endLevelTime >160 && TimeManager.instance.endLevelTime <= 190)
-				tScor=50;
+				levelTimeScore=50;
 			
 			else if(TimeManager.instance.endLevelTime >190) 
-				tScor=20;
+				levelTimeScore=20;
 			break;
 			
 		case 3:
 			if(TimeManager.instance.endLevelTime >= 0 && TimeManager.instance.endLevelTime <= 150)
-				tScor=100;
+				levelTimeScore=100;
 			
 			else if(TimeManager.instance.endLevelTime >150 && TimeManager.instance.endLevelTime <= 160)
-				tScor=70;
+				levelTimeScore=70;
 			
 			else if(TimeManager.instance.endLevelTime >160 && TimeManager.instance.endLevelTime <= 190)
-				tScor=50;
+				levelTimeScore=50;
 			
 			else if(TimeManager.instance.endLevelTime >190) 
-				tScor=20;
+				levelTimeScore=20;
 			break;
 			
 		case 4:
 			if(TimeManager.instance.endLevelTime >= 0 && TimeManager.instance.endLevelTime <= 150)
-				tScor=100;
+				levelTimeScore=100;
 			
 			else if(TimeManager.instance.endLevelTime >150 && TimeManager.instance.endLevelTime <= 160)
-				tScor=70;
+				levelTimeScore=70;
 			
 			else if(TimeManager.instance.endLevelTime >160 && TimeManager.instance.endLevelTime <= 190)
-				tScor=50;
+				levelTimeScore=50;
 			
 			else if(TimeManager.instance.endLevelTime >190) 
-				tScor=20;
+				levelTimeScore=20;
 			break;
 			
 		case 5:
 			if(TimeManager.instance.endLevelTime >= 0 && TimeManager.instance.endLevelTime <= 150)
-				tScor=100;
+				levelTimeScore=100;
 			
 			else if(TimeManager.instance.endLevelTime >150 && TimeManager.instance.endLevelTime <= 160)
-				tScor=70;
+				levelTimeScore=70;
 			
 			else if(TimeManager.instance.endLevelTime >160 && TimeManager.instance.endLevelTime <= 190)
-				tScor=50;
+				levelTimeScore=50;
 			
 			else if(TimeManager.instance.endLevelTime >190) 
-				tScor=20;
+				levelTimeScore=20;
 			break;
 			
 		case 6:
 			if(TimeManager.instance.endLevelTime >= 0 && TimeManager.instance.endLevelTime <= 150)
-				tScor=100;
+				levelTimeScore=100;
 			
 			else if(TimeManager.instance.endLevelTime >150 && TimeManager.instance.endLevelTime <= 160)
-				tScor=70;
+				levelTimeScore=70;
 			
 			else if(TimeManager.instance.endLevelTime >160 && TimeManager.instance.endLevelTime <= 190)
-				tScor=50;
+				levelTimeScore=50;
 			
 			else if(TimeManager.instance.endLevelTime >190) 
-				tScor=20;
+				levelTimeScore=20;
 			break;
 		}
 
-		return tScor;
+		return levelTimeScore;
 	}
 
 
 	void GetLevelTargetsScroe()
 	{
-		switch(playerOneLevelTime)
+		switch(playerOneLevelTimeScore)
 		{
 
 		case 100://ClassA

@@ -8,7 +8,7 @@ public class TextAnimation : MonoBehaviour
 	int score;
 	[SerializeField]
 	Text scoreText;
-	int tScore;
+	int animatedValue;
 	
 
 	void Start()
@@ -26,13 +26,13 @@ public class TextAnimation : MonoBehaviour
 
 	void AnimateText()
 	{
-		tScore+=2;
-		scoreText.text="0"+tScore.ToString();
-		if(tScore >=score)
+		animatedValue+=2;
+		scoreText.text="0"+animatedValue.ToString();
+		if(animatedValue >=score)
 		{
 
 			scoreText.text="0"+score.ToString();
-			tScore=0;
+			animatedValue=0;
 			CancelInvoke("AnimateText");
 		}
 	}
