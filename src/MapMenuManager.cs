@@ -8,8 +8,8 @@ public class MapMenuManager : MonoBehaviour {
 	[SerializeField]
 	private Image[] LevelButtonImage ;
 
-	int i ;
-	Color aa;
+	int playerRank ;
+	Color dimmedColor;
 	[SerializeField]
 	private GameObject cantEnterUI ;
 	
@@ -26,22 +26,22 @@ public class MapMenuManager : MonoBehaviour {
 	 
 	}
 	 void PrepeareMyLocks() {		
-		i = PlayerDB.instance.GetPlayerRank() ;
+		playerRank = PlayerDB.instance.GetPlayerRank() ;
 		
 		print("playerEXP: " + PlayerDB.instance.GetPlayerCurrentEXP());
 		print("playerEXP prefs : " + PlayerPrefs.GetInt("PlayerEXP") );
 		print("rank: " + PlayerDB.instance.GetPlayerRank() ) ;
 		
-		for ( int k = 0 ; k <= i ; k ++) {	
+		for ( int k = 0 ; k <= playerRank ; k ++) {	
 			Knob[k].enabled = true ;			
 			LevelButton[k].enabled = true ;
 			
 		}
-		for (int z = 6 ; z > i ; z --) {
+		for (int z = 6 ; z > playerRank ; z --) {
 			LevelButton[z].enabled = false ;			
-			aa = LevelButtonImage[z].color;
-			aa.a = 0.3f;
-			LevelButtonImage[z].color = aa;
+			dimmedColor = LevelButtonImage[z].color;
+			dimmedColor.a = 0.3f;
+			LevelButtonImage[z].color = dimmedColor;
 		}
 		
 	}

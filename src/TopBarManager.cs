@@ -45,7 +45,7 @@ public class TopBarManager : MonoBehaviour {
 		print (PlayerDB.instance.GetPlayerRank () + " Player Rank");
 
 		// The rank is used directly as an index, so it must lie in 0..ranksSprites.Length-1.
-		rankImage.sprite = ranksSprites[(PlayerDB.instance.GetPlayerRank())];
+		rankImage.sprite = ranksSprites[PlayerDB.instance.GetPlayerRank()];
 	}
 
 	#endregion
