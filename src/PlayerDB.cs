@@ -43,7 +43,7 @@ public class PlayerDB : MonoBehaviour {
 			playerExp 		= PlayerPrefs.GetInt("PlayerEXP") 	;
 			playerCoins   	= PlayerPrefs.GetInt("PlayerCoins")	;
 			thirst			= PlayerPrefs.GetInt("Thirst")		;
-			energy			= PlayerPrefs.GetInt("PlayerEnergy"); ;
+			energy			= PlayerPrefs.GetInt("PlayerEnergy");
 
 		GetPlayerRank() ;
 	}
@@ -104,48 +104,48 @@ public class PlayerDB : MonoBehaviour {
 	}
 
 	public int GetPlayerRank () {
-		int t = 0;
+		int rank = 0;
 		playerExp = PlayerPrefs.GetInt("PlayerEXP");
 		if (playerExp == 0){
-			t = 0 ;
-			playerRank = t ;
-			PlayerPrefs.SetInt("PlayerRank",t);
-			return t;
+			rank = 0 ;
+			playerRank = rank ;
+			PlayerPrefs.SetInt("PlayerRank",rank);
+			return rank;
 		} else if(playerExp < 100 ) {
-			t = 1 ;
-			playerRank = t ;
-			PlayerPrefs.SetInt("PlayerRank",t);			
-			return t;
+			rank = 1 ;
+			playerRank = rank ;
+			PlayerPrefs.SetInt("PlayerRank",rank);			
+			return rank;
 		}
 		else if(playerExp >= 100 && playerExp < 300) {
-			t = 2 ;
-			playerRank = t ;
-			PlayerPrefs.SetInt("PlayerRank",t);
-			return t;
+			rank = 2 ;
+			playerRank = rank ;
+			PlayerPrefs.SetInt("PlayerRank",rank);
+			return rank;
 		}
 		else if(playerExp >= 300 && playerExp < 600) {
-			t = 3 ;
-			playerRank = t ;
-			PlayerPrefs.SetInt("PlayerRank",t);
-			return t;
+			rank = 3 ;
+			playerRank = rank ;
+			PlayerPrefs.SetInt("PlayerRank",rank);
+			return rank;
 		}
 		else if(playerExp >= 600 && playerExp < 1100) {
-			t = 4 ;
-			playerRank = t ;
-			PlayerPrefs.SetInt("PlayerRank",t);
-			return t;
+			rank = 4 ;
+			playerRank = rank ;
+			PlayerPrefs.SetInt("PlayerRank",rank);
+			return rank;
 		}
 		else if(playerExp >= 1100 && playerExp < 1200) {
-            t = 5 ;
-			playerRank = t ;
-			PlayerPrefs.SetInt("PlayerRank",t);
-			return t;
+            rank = 5 ;
+			playerRank = rank ;
+			PlayerPrefs.SetInt("PlayerRank",rank);
+			return rank;
 		}
 		else if(playerExp >= 1200){
-				t = 6 ;
-				playerRank = t ;
-				PlayerPrefs.SetInt("PlayerRank",t);
-				return t;
+				rank = 6 ;
+				playerRank = rank ;
+				PlayerPrefs.SetInt("PlayerRank",rank);
+				return rank;
 		}
 		return 0 ;
 	}
