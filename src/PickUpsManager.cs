@@ -23,7 +23,7 @@ public class PickUpsManager : MonoBehaviour {
 	public static PickUpsManager instance ;
 
 	public bool showAmmo ;
-	private float t = 0;
+	private float spinAngle = 0;
 
 	void Start () {
 		instance = this ;
@@ -33,8 +33,8 @@ public class PickUpsManager : MonoBehaviour {
 	}
 	
 	void FixedUpdate () {
-		t += 0.01f;
-		transform.rotation = Quaternion.EulerAngles(new Vector3(0,t,0));
+		spinAngle += 0.01f;
+		transform.rotation = Quaternion.EulerAngles(new Vector3(0,spinAngle,0));
 		if (showAmmo){
 			foreach (PickUpsManager pickUp in Resources.FindObjectsOfTypeAll<PickUpsManager>()) {
 				if (pickUp.pickUpType == PickUpType.Ammo) {

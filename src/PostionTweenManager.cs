@@ -20,7 +20,7 @@ public class PostionTweenManager : MonoBehaviour
 	public float speed; 
 	public Direction direction;
 	private Vector3 start;                              
-	private Vector3 temp;
+	private Vector3 firstTarget;
 	private Vector3 pos;
 	void Start () 
 	{
@@ -33,7 +33,7 @@ public class PostionTweenManager : MonoBehaviour
 			start=transform.localPosition;
 			break;
 		}
-		temp=target;
+		firstTarget=target;
 	}
 	 
 	// Update is called once per frame
@@ -79,7 +79,7 @@ public class PostionTweenManager : MonoBehaviour
 				target=start;
 				if(pos==start)
 				{
-					target=temp;
+					target=firstTarget;
 				}
 			}
 	}

@@ -8,12 +8,12 @@ public class ScoreEffectManager : MonoBehaviour
 	private float speed;
 
 	private TextMesh textMesh;
-	private float a;
+	private float alpha;
 	// Use this for initialization
 	private void Start () 
 	{
 		textMesh=GetComponent<TextMesh>();
-		a=textMesh.color.a;
+		alpha=textMesh.color.a;
 		target=GameObject.FindWithTag("Player").transform;
 	}
 	 
@@ -21,14 +21,14 @@ public class ScoreEffectManager : MonoBehaviour
 	private void Update () 
 	{
 		transform.position=new Vector3(transform.position.x,transform.position.y+speed,transform.position.z);
-		a-=0.01f;
-		textMesh.color=new Color(textMesh.color.r,textMesh.color.g,textMesh.color.b,a);
+		alpha-=0.01f;
+		textMesh.color=new Color(textMesh.color.r,textMesh.color.g,textMesh.color.b,alpha);
 		if(target)
 		{
 			transform.LookAt(target);
 			transform.localEulerAngles=new Vector3(0,transform.localEulerAngles.y,0);
 		}
-		if(a<=0)
+		if(alpha<=0)
 		{
 			Destroy(gameObject);
 		}

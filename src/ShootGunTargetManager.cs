@@ -27,8 +27,8 @@ public class ShootGunTargetManager : MonoBehaviour {
 			ScoreManager.instnce.playerTargetsDown ++;
 			
 			GetComponent<SphereCollider>().enabled = false;
-			GameObject _particles = Instantiate(Resources.Load("Score Effect", typeof(GameObject))) as GameObject;
-			_particles.transform.position = gameObject.transform.position;
+			GameObject effect = Instantiate(Resources.Load("Score Effect", typeof(GameObject))) as GameObject;
+			effect.transform.position = gameObject.transform.position;
 			
 		}
 		else

@@ -112,7 +112,6 @@ public class SwipeDetector : MonoBehaviour
 			if(trigger_6)
 			{
 				if(DesertStreetShootIntroPlayerManager.instance)
-				if(DesertStreetShootIntroPlayerManager.instance)
 				if(DesertStreetShootIntroPlayerManager.instance.triggerName == "Trigger 6")
 				{
 					DesertStreetShootIntroPlayerManager.instance.DownMyCam();

@@ -21,7 +21,7 @@ public class ThirdSoldierManager : MonoBehaviour {
 	public static ThirdSoldierManager instance;
 	[SerializeField]
 	private GameObject powerBar , endCollider , tankInHand;
-	private bool arg = false;
+	private bool wasDisabled = false;
 	#endregion
 
 	#region Flow Methods
@@ -90,7 +90,7 @@ public class ThirdSoldierManager : MonoBehaviour {
 	{
 		if (Gen.levelNumer != 1)
 			powerBar.SetActive (false);
-		arg = true;
+		wasDisabled = true;
 		for (int i = 0; i < neededObjs.Length; i++) {
 			neededObjs [i].SetActive (true);
 		}
@@ -123,10 +123,10 @@ public class ThirdSoldierManager : MonoBehaviour {
 	/// <summary>
 	/// No range check here; Update indexes targets with this value.
 	/// </summary>
-	public void MoveToTarget(int val)
+	public void MoveToTarget(int targetIndex)
 	{
 
-		index = val;
+		index = targetIndex;
 		move = true;
 	}
 

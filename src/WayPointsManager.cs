@@ -69,9 +69,7 @@ public class WayPointsManager : MonoBehaviour
     {
         STK_WaypointController.instance.ArrowActivator(false);
 
-        var temp = index-1;
-
-        wayPoints[temp].SetActive(false);
+        wayPoints[index-1].SetActive(false);
     }
 
     void HideAllWayPoints()
